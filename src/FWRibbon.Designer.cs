@@ -101,6 +101,9 @@ namespace FileWrapper
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tabFW;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup groupFW;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonPatent;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonAccount;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonVersion;
     }
 
     partial class ThisRibbonCollection
