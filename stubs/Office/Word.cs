@@ -54,7 +54,7 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>path is the document's full file name; an empty one is a new, unsaved document.</summary>
         public Document(string path)
         {
-            Path = System.IO.Path.GetDirectoryName(path) ?? "";
+            Path = path.Length == 0 ? "" : System.IO.Path.GetDirectoryName(path);
             Name = path.Length == 0 ? "文書1" : System.IO.Path.GetFileName(path);
             Selection = new Selection(this);
         }
