@@ -505,7 +505,7 @@ namespace FileWrapper
                     yearOfEra = 1988; //1988 => 平成
                     break;
                 case "5":
-                    yearOfEra = 2019; //2019 => 令和
+                    yearOfEra = 2018; //2018 => 令和
                     break;
                 default:
                     break;
