@@ -84,13 +84,15 @@ namespace FileWrapper.Tests
     }
 
     /// <summary>
-    /// Runs an action and closes every message box and version dialog that it opens (under Mono a
-    /// message box is a form in Application.OpenForms), returning what they said.
+    /// Runs an action as the host's UI thread would, with WinForms' synchronization context, and
+    /// closes every message box and version dialog that it opens (under Mono a message box is a form
+    /// in Application.OpenForms), returning what they said.
     /// </summary>
     internal static class Dialogs
     {
         public static List<string> Close(Action action)
         {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             List<string> said = new List<string>();
             HashSet<Form> closed = new HashSet<Form>();
             using (new System.Threading.Timer(_ =>

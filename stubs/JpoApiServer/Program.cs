@@ -173,6 +173,7 @@ namespace JpoApiServer
         private static void Send(HttpListenerResponse response, int status, string contentType, byte[] body)
         {
             response.StatusCode = status;
+            response.KeepAlive = false;
             response.ContentType = contentType;
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);
