@@ -53,7 +53,7 @@ namespace FileWrapper.Tests
             {
                 read.m_isOpdFamilyList = true;
                 Assert.Empty(Dialogs.Close(() => read.DoFwReadProgress("2099000002")));
-                Assert.NotEqual(read.m_appProgress.e_NONE, read.m_appProgress.m_error);
+                Assert.Equal(read.m_appProgress.e_NODATA, read.m_appProgress.m_error);
                 Assert.Equal("107", read.m_opdFamilyList.m_result.statusCode);
             }
             List<string> said = Dialogs.Close(() => new Progress(Globals.ThisAddIn.Application.ActiveDocument).WriteBlList("2099000002"));

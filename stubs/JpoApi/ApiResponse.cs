@@ -59,7 +59,7 @@ namespace JpoApi
                     return body.ToArray();
                 }
             }
-            catch (Exception ex) when (ex is WebException || ex is UriFormatException || ex is NotSupportedException)
+            catch (Exception ex) when (ex is WebException || ex is IOException || ex is UriFormatException || ex is NotSupportedException)
             {
                 m_error = e_NETWORK;
                 m_result = new Result { errorMessage = ex.Message };
