@@ -6,6 +6,11 @@ namespace FileWrapper.Tests
 {
     public class AccountPaneTests
     {
+        public AccountPaneTests()
+        {
+            AddIn.Open();
+        }
+
         private static UserControlAccount Pane(string id, string password, string path, string cache)
         {
             UserControlAccount pane = new UserControlAccount();

@@ -5,6 +5,11 @@ namespace FileWrapper.Tests
 {
     public class RibbonTests
     {
+        public RibbonTests()
+        {
+            AddIn.Open();
+        }
+
         [Fact]
         public void PatentButtonTogglesThePatentPaneAndHidesTheAccountPane()
         {

@@ -13,9 +13,7 @@ namespace JpoApi
         public class Token
         {
             public string access_token { get; set; } = "";
-            public string token_type { get; set; } = "";
             public int expires_in { get; set; }
-            public string refresh_token { get; set; } = "";
         }
 
         private readonly string m_id;

@@ -14,7 +14,6 @@ namespace JpoApi
     {
         public string statusCode { get; set; } = "";
         public string errorMessage { get; set; } = "";
-        public string remainAccessCount { get; set; } = "";
     }
 
     public abstract class ApiResponse

@@ -20,8 +20,6 @@ namespace Microsoft.Office.Tools
 
     public class CustomTaskPane
     {
-        private bool m_visible;
-
         internal CustomTaskPane(UserControl control, string title)
         {
             Control = control;
@@ -30,20 +28,7 @@ namespace Microsoft.Office.Tools
 
         public UserControl Control { get; }
         public string Title { get; }
-        public event EventHandler VisibleChanged;
-
-        public bool Visible
-        {
-            get { return m_visible; }
-            set
-            {
-                if (m_visible != value)
-                {
-                    m_visible = value;
-                    VisibleChanged?.Invoke(this, EventArgs.Empty);
-                }
-            }
-        }
+        public bool Visible { get; set; }
     }
 
     public class CustomTaskPaneCollection : List<CustomTaskPane>
