@@ -23,9 +23,9 @@ namespace FileWrapper.Tests
         }
 
         [Theory]
-        [InlineData("/tmp/x/52021000101-ab12.xml", "52021000101")]
-        [InlineData("/tmp/2020123456_52021000101_A131/paper.xml", "52021000101")]
-        [InlineData("/tmp/2020123456_5202100010_A131/5202100010-ab.xml", "")]
+        [InlineData("papers/52021000101-ab12.xml", "52021000101")]
+        [InlineData("papers/2020123456_52021000101_A131/paper.xml", "52021000101")]
+        [InlineData("papers/2020123456_5202100010_A131/5202100010-ab.xml", "")]
         public void ExtractDocumentNumberReadsTheFileNameThenTheFolderName(string path, string number)
         {
             Assert.Equal(number, FwReadProgress.ExtractDocumentNumber(path));
