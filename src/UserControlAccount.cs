@@ -35,13 +35,12 @@ namespace FileWrapper
                 account.m_id = textBoxID.Text;
                 account.m_password = textBoxPassword.Text;
                 account.m_path = textBoxPath.Text;
-                // An empty box is stored as 0 and also shown as "0"; any other non-numeric text
-                // makes int.Parse throw a FormatException.
-                if (textBoxCacheEffective.Text.Length == 0)
+                // An empty or non-numeric box is stored as 0 and also shown as "0".
+                if (!int.TryParse(textBoxCacheEffective.Text, out int cacheEffective))
                 {
                     textBoxCacheEffective.Text = "0";
                 }
-                account.m_cacheEffective = int.Parse(textBoxCacheEffective.Text);
+                account.m_cacheEffective = cacheEffective;
             }
         }
 

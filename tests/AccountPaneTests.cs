@@ -38,10 +38,13 @@ namespace FileWrapper.Tests
                 Assert.Equal("http://127.0.0.1:1/auth/token", Shown(again, "textBoxPath"));
                 Assert.Equal("7", Shown(again, "textBoxCacheEffective"));
 
-                UserControlAccount empty = Pane("user", "pass", AddIn.TokenPath, "");
-                AddIn.Click(empty, "buttonOK");
-                Assert.Equal("0", Shown(empty, "textBoxCacheEffective"));
-                Assert.Equal("0", Shown(new UserControlAccount(), "textBoxCacheEffective"));
+                foreach (string cache in new[] { "abc", "" })
+                {
+                    UserControlAccount typed = Pane("user", "pass", AddIn.TokenPath, cache);
+                    AddIn.Click(typed, "buttonOK");
+                    Assert.Equal("0", Shown(typed, "textBoxCacheEffective"));
+                    Assert.Equal("0", Shown(new UserControlAccount(), "textBoxCacheEffective"));
+                }
             }
             finally
             {
