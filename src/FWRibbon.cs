@@ -46,8 +46,10 @@ namespace FileWrapper
         /// </summary>
         private void buttonVersion_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
-            SolneRio01.VersionForm versionForm = new SolneRio01.VersionForm();
-            versionForm.ShowDialog();
+            using (SolneRio01.VersionForm versionForm = new SolneRio01.VersionForm())
+            {
+                versionForm.ShowDialog();
+            }
         }
     }
 }
