@@ -132,8 +132,8 @@ namespace FileWrapper
         }
 
         /// <summary>
-        /// Returns true whenever the dialog closes with OK. The worker's Result is read but does
-        /// not change the return value.
+        /// Returns true when the dialog closes with OK and the worker's Result is 0; false on
+        /// cancel, an exception, or a step that stopped with a message.
         /// </summary>
         public bool DoFwReadProgress(string aFileNumber)
         {
@@ -163,7 +163,7 @@ namespace FileWrapper
                 {
                     int iResult = (int)dialog.Result;
                     // 処理完了時の処理
-                    bResult = true;
+                    bResult = (iResult == 0);
                 }
             }
             return bResult;
@@ -184,6 +184,7 @@ namespace FileWrapper
             // 20 * 60 is 1200 ticks, about 0.12 ms, so the first iteration usually does not pass
             // the 0.6 s reporting threshold.
             long beginTicks = nowDateTime.Ticks - 20 * 60;
+            int iResult = 0;
             using (JpoApi.Account account = new JpoApi.Account())
             {
                 using (JpoApi.AccessToken accessToken = new JpoApi.AccessToken(account.m_id, account.m_password, account.m_path))
@@ -223,6 +224,7 @@ namespace FileWrapper
                         if (accessToken.m_access_token.access_token.Length == 0)
                         {
                             System.Windows.Forms.MessageBox.Show("アカウントが正しく入力されていません。");
+                            iResult = -1;
                             break;
                         }
                         if (m_isAppProgress)
@@ -238,6 +240,7 @@ namespace FileWrapper
                             else
                             {
                                 System.Windows.Forms.MessageBox.Show(m_appProgress.m_result.errorMessage);
+                                iResult = -1;
                                 break;
                             }
                         }
@@ -267,6 +270,7 @@ namespace FileWrapper
                             else if ((m_appDocContRefusalReasonDesision.m_error == m_appDocContRefusalReasonDesision.e_SERVER) || (m_appDocContRefusalReasonDesision.m_error == m_appDocContRefusalReasonDesision.e_NETWORK))
                             {
                                 System.Windows.Forms.MessageBox.Show(m_appDocContRefusalReasonDesision.m_result.errorMessage);
+                                iResult = -1;
                                 break;
                             }
                         }
@@ -294,6 +298,7 @@ namespace FileWrapper
                             else if ((m_appDocContOpinionAmendment.m_error == m_appDocContOpinionAmendment.e_SERVER) || (m_appDocContOpinionAmendment.m_error == m_appDocContOpinionAmendment.e_NETWORK))
                             {
                                 System.Windows.Forms.MessageBox.Show(m_appDocContOpinionAmendment.m_result.errorMessage);
+                                iResult = -1;
                                 break;
                             }
                         }
@@ -308,6 +313,7 @@ namespace FileWrapper
                             else if ((m_citeDocInfo.m_error == m_citeDocInfo.e_SERVER) || (m_citeDocInfo.m_error == m_citeDocInfo.e_NETWORK))
                             {
                                 System.Windows.Forms.MessageBox.Show(m_citeDocInfo.m_result.errorMessage);
+                                iResult = -1;
                                 break;
                             }
                         }
@@ -325,6 +331,7 @@ namespace FileWrapper
                             else if ((m_opdFamily.m_error == m_opdFamily.e_SERVER) || (m_opdFamily.m_error == m_opdFamily.e_NETWORK))
                             {
                                 System.Windows.Forms.MessageBox.Show(m_opdFamily.m_result.errorMessage);
+                                iResult = -1;
                                 break;
                             }
                         }
@@ -340,6 +347,7 @@ namespace FileWrapper
                             else if ((m_opdFamilyList.m_error == m_opdFamilyList.e_SERVER) || (m_opdFamilyList.m_error == m_opdFamilyList.e_NETWORK))
                             {
                                 System.Windows.Forms.MessageBox.Show(m_opdFamilyList.m_result.errorMessage);
+                                iResult = -1;
                                 break;
                             }
                         }
@@ -357,9 +365,8 @@ namespace FileWrapper
                     m_xml2WordList.Sort((a, b) => string.Compare(a.m_Date, b.m_Date));
                 }
 
-                // Result is set to 0 on every exit from the loop, including the error breaks, the
-                // empty-token break and cancellation.
-                e.Result = (int)0;
+                // Result is -1 after an error break or the empty-token break, else 0.
+                e.Result = iResult;
             }
 
         }

@@ -75,7 +75,10 @@ namespace FileWrapper
             fwR.m_isAppDocContOpinionAmendment = false;
             fwR.m_isCiteDocInfo = false;
             fwR.m_isOpdFamily = false;
-            fwR.DoFwReadProgress(m_fileNumber);
+            if (!fwR.DoFwReadProgress(m_fileNumber))
+            {
+                return;
+            }
             if (fwR.m_appProgress.m_error!= fwR.m_appProgress.e_NONE)
             {
                 MessageBox.Show("通信エラーです。");
@@ -280,7 +283,10 @@ namespace FileWrapper
             // Only the family fetch is enabled, so errors are checked on m_opdFamily rather than
             // m_appProgress.
             fwR.m_isOpdFamily = true;
-            fwR.DoFwReadProgress(m_fileNumber);
+            if (!fwR.DoFwReadProgress(m_fileNumber))
+            {
+                return;
+            }
             if (fwR.m_opdFamily.m_error != fwR.m_opdFamily.e_NONE)
             {
                 MessageBox.Show("通信エラーです。");
@@ -325,7 +331,10 @@ namespace FileWrapper
             fwR.m_isOpdFamily = false;
             // Only the family-list fetch is requested, so errors are read from m_opdFamilyList.
             fwR.m_isOpdFamilyList = true;
-            fwR.DoFwReadProgress(m_fileNumber);
+            if (!fwR.DoFwReadProgress(m_fileNumber))
+            {
+                return;
+            }
             if (fwR.m_opdFamilyList.m_error != fwR.m_opdFamilyList.e_NONE)
             {
                 MessageBox.Show("通信エラーです。");
@@ -375,7 +384,10 @@ namespace FileWrapper
             fwR.m_isAppDocContOpinionAmendment = false;
             fwR.m_isCiteDocInfo = false;
             fwR.m_isOpdFamily = false;
-            fwR.DoFwReadProgress(m_fileNumber);
+            if (!fwR.DoFwReadProgress(m_fileNumber))
+            {
+                return;
+            }
             if (fwR.m_appProgress.m_error != fwR.m_appProgress.e_NONE)
             {
                 MessageBox.Show("通信エラーです。");
@@ -536,7 +548,10 @@ namespace FileWrapper
             fwR.m_isAppDocContOpinionAmendment = true;
             fwR.m_isCiteDocInfo = false;
             fwR.m_isOpdFamily = false;
-            fwR.DoFwReadProgress(m_fileNumber);
+            if (!fwR.DoFwReadProgress(m_fileNumber))
+            {
+                return;
+            }
             if (fwR.m_appProgress.m_error != fwR.m_appProgress.e_NONE)
             {
                 MessageBox.Show("通信エラーです。");

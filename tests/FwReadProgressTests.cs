@@ -39,7 +39,7 @@ namespace FileWrapper.Tests
             using (FwReadProgress read = new FwReadProgress())
             {
                 read.m_isAppDocContRefusalReasonDecision = true;
-                Assert.Equal(new[] { "処理中にエラーが発生しました。" }, Dialogs.Close(() => read.DoFwReadProgress("2099000001")));
+                Assert.Equal(new[] { "処理中にエラーが発生しました。" }, Dialogs.Close(() => Assert.False(read.DoFwReadProgress("2099000001"))));
                 Assert.Equal(read.m_appProgress.e_SERVER, read.m_appProgress.m_error);
                 Assert.Null(read.m_appDocContRefusalReasonDesision);
             }

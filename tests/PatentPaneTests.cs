@@ -80,6 +80,22 @@ namespace FileWrapper.Tests
             AddIn.Open();
             UserControlNumber pane = (UserControlNumber)Globals.ThisAddIn.taskPaneFW.Control;
             AddIn.Type(pane, "textBoxFileNumber", "2020-123456");
+            try
+            {
+                using (JpoApi.Account account = new JpoApi.Account())
+                {
+                    account.m_password = "wrong";
+                }
+                Assert.Equal(new[] { "アカウントが正しく入力されていません。" }, Dialogs.Close(() => AddIn.Click(pane, "buttonOpdFamilyList")));
+                Assert.Equal("", Globals.ThisAddIn.Application.ActiveDocument.Content.Text);
+            }
+            finally
+            {
+                using (JpoApi.Account account = new JpoApi.Account())
+                {
+                    account.m_password = "pass";
+                }
+            }
             Assert.Empty(Dialogs.Close(() => AddIn.Click(pane, "buttonOpdFamilyList")));
             Assert.Equal(new[]
             {
