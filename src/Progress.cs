@@ -402,7 +402,7 @@ namespace FileWrapper
 
             WriteLine("　　　　出願　　　　　　　　　　　　　　　" + Get和暦(appProgress.m_data.filingDate));
             // Only the first priority entry's domestic priority date is shown.
-            if (appProgress.m_data.priorityRightInformation.Length > 0)
+            if (appProgress.m_data.priorityRightInformation != null && appProgress.m_data.priorityRightInformation.Length > 0)
             {
                 if (appProgress.m_data.priorityRightInformation[0].nationalPriorityDate.Length > 0)
                 {

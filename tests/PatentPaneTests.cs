@@ -25,6 +25,11 @@ namespace FileWrapper.Tests
             Assert.Equal("　　　　拒絶理由通知書" + new string('　', 13) + "　令和０３年０３月１５日", lines[6]);
             Assert.Contains("公開記録：特開２０２２－０１２３４５", lines);
             Assert.Contains("登録記録：特許第７１２３４５６号", lines);
+
+            AddIn.Serve("/api/patent/v1/app_progress/2099000003", "{\"result\":{\"statusCode\":\"100\",\"data\":{\"applicationNumber\":\"2099000003\",\"filingDate\":\"20200715\",\"priorityRightInformation\":null}}}");
+            AddIn.Open();
+            Assert.Empty(Dialogs.Close(() => Progress().WriteBlList("2099000003")));
+            Assert.Equal(new[] { "", "経過情報：特願２０９９－０００００３", lines[2], "" }, AddIn.Lines);
         }
 
         [Fact]
